@@ -201,6 +201,7 @@ class Enterprise : GameWindow
     
     private void ResetObjects()
     {
+		PlanetObjects.Clear();
 		LoadFromXml("SolarSystem.xml");
         
         Scene.Observer.Position = new GLPoint(0, 0, 30);
@@ -421,6 +422,7 @@ class Enterprise : GameWindow
         }
         
         starSpace.Render();
+        Scene.GetObjectByName("Axis").Render();
         
         switch (State)
         {

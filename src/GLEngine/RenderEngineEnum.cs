@@ -1,0 +1,10 @@
+namespace GLEngine
+{
+/// <summary>
+/// How a GLSphere builds its surface.
+/// </summary>
+public enum RenderEngineEnum
+{
+    Tessel
+}
+}
