@@ -49,7 +49,8 @@ public class GLText : IDisposable
         using (var measureBitmap = new Bitmap(1, 1))
         using (Graphics measure = Graphics.FromImage(measureBitmap))
         {
-            size = measure.MeasureString(_text, TextFont);
+            // Trailing spaces count, so text padded to a length keeps that width.
+            size = measure.MeasureString(_text, TextFont, PointF.Empty, new StringFormat(StringFormatFlags.MeasureTrailingSpaces));
         }
         using (var bitmap = new Bitmap((int)Math.Ceiling(size.Width), (int)Math.Ceiling(size.Height)))
         {
