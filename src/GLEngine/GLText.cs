@@ -24,7 +24,7 @@ public class GLText : IDisposable
     /// </summary>
     public double Width { get; set; }
     public double Height { get; set; }
-    public Font TextFont { get; set; } = SystemFonts.DefaultFont;
+    public Font TextFont { get; set; }
     public Brush Foreground { get; set; } = Brushes.White;
     /// <summary>
     /// The quad's centre, in scene units right of and above the centre of the view.
