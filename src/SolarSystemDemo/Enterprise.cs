@@ -203,6 +203,7 @@ class Enterprise : GameWindow
     {
 		PlanetObjects.Clear();
 		LoadFromXml("SolarSystem.xml");
+		RenderEngine = Configuration.SphereRenderEngine;
         
         Scene.Observer.Position = new GLPoint(0, 0, 30);
         Scene.Observer.Rotation = new GLVector(0, 0, 0);
@@ -265,8 +266,7 @@ class Enterprise : GameWindow
 	
 	/// <summary>
 	/// Turns a per-second rate into a per-frame step so movement does not depend on frame rate.
-	/// Speed 50 gives 50 / 3 = 16 (integer division), which is about 0.53 units per frame at 30
-	/// fps.
+	/// Speed 50 gives 50 / 3.0 = 16.7, which is about 0.56 units per frame at 30 fps.
 	/// </summary>
 	public double GetRenderSpeedOffset(double unitsPerSecond)
 	{
@@ -447,7 +447,7 @@ class Enterprise : GameWindow
                 // Ship held at the departure angle while the stars and the planet slide along X.
                 enterprise.OrbitAngle = -90;
                 (starSpace as GLStarSpace).MoveStarsX(Configuration.Speed / 200.0);
-                _offsetX += GetRenderSpeedOffset(Configuration.Speed / 3);
+                _offsetX += GetRenderSpeedOffset(Configuration.Speed / 3.0);
                 sphere.Position = new GLPoint(_offsetX, 0, 0);
                 sphere.Render();
                 if ((DateTime.Now - _stateStartTime).TotalSeconds > Configuration.AutoDelay)
@@ -467,7 +467,7 @@ class Enterprise : GameWindow
                 }
                 enterprise.OrbitAngle = -90;
                 (starSpace as GLStarSpace).MoveStarsX(0.2);
-                _offsetX += GetRenderSpeedOffset(Configuration.Speed / 3);
+                _offsetX += GetRenderSpeedOffset(Configuration.Speed / 3.0);
                 sphere.Position = new GLPoint(_offsetX, 0, 0);
                 sphere.Render();
                 // The window is 1 unit wide, so a step above 1 unit per frame can overshoot and
@@ -605,9 +605,14 @@ class Enterprise : GameWindow
     
     public static void LoadConfiguration(String xmlFileName = "Configuration.xml")
     {
-        // Set before the file check so the engine has a value even without the file. The other
-        // defaults apply only when the file exists but a node is missing or invalid.
+        // Set before the file check so these defaults hold even without the file; a node
+        // that is missing or invalid gets the same default.
         Configuration.SphereRenderEngine = RenderEngineEnum.Tessel;
+        Configuration.Width = 800;
+        Configuration.Height = 600;
+        Configuration.FramesPerSecond = 30;
+        Configuration.AutoDelay = 20;
+        Configuration.Speed = 50;
         if (File.Exists(xmlFileName))
         {
             XmlDocument ConfigDocument = new XmlDocument();

@@ -205,7 +205,10 @@ public class EnterpriseTests : IDisposable
         Assert.Equal(RenderEngineEnum.Tessel, c.SphereRenderEngine);
 
         File.Delete("Configuration.xml");
+        Enterprise.Configuration = new SolarSystemConfigurationType();
         Enterprise.LoadConfiguration("Configuration.xml");
+        c = Enterprise.Configuration;
+        Assert.Equal(new[] { 800, 600, 30, 20, 50 }, new[] { c.Width, c.Height, c.FramesPerSecond, c.AutoDelay, c.Speed });
         Assert.Contains("Config not found: Configuration.xml", NewLog());
     } // ConfigurationNodesTakeEffectOrTheirDefaults()
 
