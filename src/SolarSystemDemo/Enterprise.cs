@@ -605,8 +605,8 @@ class Enterprise : GameWindow
     
     public static void LoadConfiguration(String xmlFileName = "Configuration.xml")
     {
-        // Set before the file check so these defaults hold even without the file; a node
-        // that is missing or invalid gets the same default.
+        // Defaults, set before the file check so they hold even without the file; a node that is
+        // missing or invalid keeps them.
         Configuration.SphereRenderEngine = RenderEngineEnum.Tessel;
         Configuration.Width = 800;
         Configuration.Height = 600;
@@ -618,12 +618,12 @@ class Enterprise : GameWindow
             XmlDocument ConfigDocument = new XmlDocument();
             ConfigDocument.XmlResolver = null;
             ConfigDocument.Load(xmlFileName);
-            Configuration.Width = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/width"), 800);
-            Configuration.Height = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/height"), 600);
-            Configuration.FramesPerSecond = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/framesPerSecond"), 30);
+            Configuration.Width = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/width"), Configuration.Width);
+            Configuration.Height = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/height"), Configuration.Height);
+            Configuration.FramesPerSecond = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/framesPerSecond"), Configuration.FramesPerSecond);
             Configuration.ActualPlanetIndex = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/actualPlanetIndex"), 0);
-            Configuration.AutoDelay = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/autoDelay"), 20);
-            Configuration.Speed = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/speed"), 50);
+            Configuration.AutoDelay = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/autoDelay"), Configuration.AutoDelay);
+            Configuration.Speed = GetIntFromConfigNode(ConfigDocument.SelectSingleNode("//configuration/speed"), Configuration.Speed);
             // The lookup uses this exact node spelling. Enum.TryParse is case-sensitive and also
             // accepts numeric text.
             XmlNode shpereRenderEngine = ConfigDocument.SelectSingleNode("//configuration/shpereRenderEngine");
