@@ -106,8 +106,7 @@ class Enterprise : GameWindow
         VSync = VSyncMode.On;
  		Logger.WriteToLog("Starting SolarSystem Demo");
 		
-		GLScene scene = new GLScene();
-		Scene = scene;
+		Scene = new GLScene();
 		Scene.TexturesDirectory = AppPath + "tex";
 		Scene.LoadTextures();
 		Scene.LoadObjects(); // GLObj.cs
@@ -405,7 +404,7 @@ class Enterprise : GameWindow
 	    
         // ----- rendering 
 
-        GLObj starSpace = Scene.GetObjectByName("StarSpace");
+        GLStarSpace starSpace = Scene.GetObjectByName("StarSpace") as GLStarSpace;
         GLPlanet sphere = PlanetObjects[Configuration.ActualPlanetIndex] as GLPlanet;
         GLSpaceShip enterprise = Scene.GetObjectByName("ncc1701") as GLSpaceShip;
         
@@ -446,7 +445,7 @@ class Enterprise : GameWindow
             case EnterpriseStateEnum.Impuls:
                 // Ship held at the departure angle while the stars and the planet slide along X.
                 enterprise.OrbitAngle = -90;
-                (starSpace as GLStarSpace).MoveStarsX(Configuration.Speed / 200.0);
+                starSpace.MoveStarsX(Configuration.Speed / 200.0);
                 _offsetX += GetRenderSpeedOffset(Configuration.Speed / 3.0);
                 sphere.Position = new GLPoint(_offsetX, 0, 0);
                 sphere.Render();
@@ -466,7 +465,7 @@ class Enterprise : GameWindow
                         Configuration.ActualPlanetIndex = 0;
                 }
                 enterprise.OrbitAngle = -90;
-                (starSpace as GLStarSpace).MoveStarsX(0.2);
+                starSpace.MoveStarsX(0.2);
                 _offsetX += GetRenderSpeedOffset(Configuration.Speed / 3.0);
                 sphere.Position = new GLPoint(_offsetX, 0, 0);
                 sphere.Render();
@@ -493,16 +492,15 @@ class Enterprise : GameWindow
 		    gt1.Render();
 		}
 
-        GLObj planet  = sphere;
-        if (planet != null)
+        if (sphere != null)
         {
             // jezeli planeta jest bardzo daleko, to nie pokazujemy jej opisu
-            double distanceBtwEnte = new GLVector(enterprise.Position, planet.Position).Length;
+            double distanceBtwEnte = new GLVector(enterprise.Position, sphere.Position).Length;
             if (distanceBtwEnte < 20)
             {
                 
                 // Pads names to at least 10 characters; longer names are kept whole.
-                txt = planet.DisplayName.PadRight(10);
+                txt = sphere.DisplayName.PadRight(10);
                 using (var gt1 = new GLText(txt))
                 {
                     gt1.Width = 15;
