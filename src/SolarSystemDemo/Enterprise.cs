@@ -163,17 +163,17 @@ class Enterprise : GameWindow
     {
         if (File.Exists(xmlFileName))
         {
-            XmlDocument ConfigDocument = new XmlDocument();
-            ConfigDocument.XmlResolver = null;
-            ConfigDocument.Load(xmlFileName);
-            XmlNodeList planetNodes = ConfigDocument.SelectNodes("//scene/planet");
+            XmlDocument solarSystemDocument = new XmlDocument();
+            solarSystemDocument.XmlResolver = null;
+            solarSystemDocument.Load(xmlFileName);
+            XmlNodeList planetNodes = solarSystemDocument.SelectNodes("//scene/planet");
             if (planetNodes != null)
             {
                 foreach (XmlElement xmlObject in planetNodes)
                 {
-                    var mp = new GLPlanet();
-                    mp.LoadFromXmlElement(xmlObject);
-                    PlanetObjects.Add(mp);
+                    var planet = new GLPlanet();
+                    planet.LoadFromXmlElement(xmlObject);
+                    PlanetObjects.Add(planet);
                 }
             }
         }
@@ -252,12 +252,12 @@ class Enterprise : GameWindow
 		{
 			// Average frame rate since the first render, e.g. 300 frames in 10 s gives 30. Below
 			// 10 frames, or with zero elapsed time, 50 is returned to avoid dividing by zero.
-			var px = (DateTime.Now - _renderStartTime).TotalSeconds;
+			var elapsedSeconds = (DateTime.Now - _renderStartTime).TotalSeconds;
 			double fps;
 			
-			if (px == 0 ||
+			if (elapsedSeconds == 0 ||
 				_rendersCount < 10) fps = 50;
-			else fps = _rendersCount / px;
+			else fps = _rendersCount / elapsedSeconds;
 
 			return fps;
 		}
