@@ -116,8 +116,6 @@ class Enterprise : GameWindow
 		CreateObjects();
 		ResetObjects();
 		
-        RenderEngine = Configuration.SphereRenderEngine;
-
         Keyboard.KeyDown += (e, g) =>
         {
             // Only the screen saver modes end on a key press. Interactive keys are handled in
